@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Conversions
+{
+    public partial class App : Application
+    {
+    }
+}
