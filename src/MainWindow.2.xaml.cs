@@ -214,7 +214,7 @@ namespace Conversions
                         // If it has a decimal point sees if it's already counted in
                         if (BoxText.IndexOf(".") > -1)
                         {
-                            SigDig = SigDig - SigDig;
+                            SigDig = SigDig - 1;
                         }
 
                         CalculateConv(CellID, SblEnd, CValue, SigDig);
