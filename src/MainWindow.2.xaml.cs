@@ -474,7 +474,7 @@ namespace Conversions
                     break;
                 case "F":
                     // Convert to SI Pressure
-                    ConvFctr = new Double[] { 1, 100, 6.89475744, 101.325, 0.1333224, 3.00121 };    // kPa
+                    ConvFctr = new Double[] { 1, 100, 6.89475744, 101.325, 0.1333224, 2.98907 };    // kPa
 
                     // Example: 1 atm in F4 gives 101.325 kPa, which is 1.01325 bar and 101.325 /
                     // 6.89475744 ≈ 14.696 psi.
@@ -496,7 +496,7 @@ namespace Conversions
                     break;
                 case "G":
                     // Convert to SI Heat Flow
-                    ConvFctr = new Double[] { 1, 0.0002777777777777778, 0.007559873333333333, 0.25199577777777776, 0.010499824074074073 };
+                    ConvFctr = new Double[] { 1, 0.0002777777777777778, 0.00419992962962963, 0.25199577777777776, 2.91661779835391e-06 };
 
                     // The base is kcal/s. Example: 3600 kcal/h × 0.000277… = 1 kcal/s.
                     C_Int = CValue * ConvFctr[Convert.ToInt32(CellID) - 1];
@@ -600,7 +600,7 @@ namespace Conversions
                     break;
                 case "M":
                     // Convert to SI Thermal Conductivity
-                    ConvFctr = new Double[] { 1, 418.4, 0.1162222, 1.730735 };
+                    ConvFctr = new Double[] { 1, 418.4, 1.162222, 1.730735 };
 
                     C_Int = CValue * ConvFctr[Convert.ToInt32(CellID) - 1];
 
