@@ -160,8 +160,8 @@ namespace Conversions
         }
 
         /// <summary>
-        /// Enter starts a conversion from this box. Empty text is ignored, and negative or
-        /// unparsable text is rejected and cleared.
+        /// Enter starts a conversion from this box. Empty text is ignored, and unparsable text,
+        /// or negative text outside the Celsius and Fahrenheit boxes, is rejected and cleared.
         /// </summary>
         private void TxtBox_KeyDown(object sender, KeyEventArgs e)
         {
@@ -193,10 +193,10 @@ namespace Conversions
                         CValue = Convert.ToDouble(BoxText);
 
                         // Check for a negative number and puts up a messagebox to tell the user
-                        if (CValue < 0)
+                        if (CValue < 0 & !(CellID == "D" & (SblEnd == "1" | SblEnd == "3")))
                         {
-                            // This applies to every group, including temperature, so negative
-                            // Celsius or Fahrenheit input is rejected.
+                            // Celsius and Fahrenheit may go below zero; every other box,
+                            // kelvin and Rankine included, rejects a negative number.
                             MessageBox.Show("Negative number entered, only Positive numbers allowed",
                                             "Number Input ERROR", MessageBoxButton.OK);
                             // Returns the textbox to blank for new input
@@ -209,7 +209,8 @@ namespace Conversions
 
                         // Figures out the significant digit of the current number
 
-                        Int32 SigDig = BoxText.Length;
+                        // A leading minus sign is not a digit
+                        Int32 SigDig = BoxText.TrimStart('-').Length;
 
                         // If it has a decimal point sees if it's already counted in
                         if (BoxText.IndexOf(".") > -1)
