@@ -131,12 +131,12 @@ namespace Conversions
             // Box names must be "Block" + group letter + one digit. Index 5 is the letter and
             // index 6 is the cell number, so "BlockF6" gives "F" and "6". A TextBox name shorter
             // than 7 characters throws here.
-            String CellID = BoxName.Substring(5, 1);
+            String BlockID = BoxName.Substring(5, 1);
             String SblEnd = BoxName.Substring(6, 1);
 
             // Loop through only as many cells as the group has, so it won't try to
             // blank out boxes that don't exist (GroupQ is 3 long)
-            Int32 NumOfCells = GrpNum(CellID);
+            Int32 NumOfCells = GrpNum(BlockID);
             // Only cell numbers 1 to 9 fit this naming scheme.
             for (Int32 Z = 1; Z <= NumOfCells; Z++)
             {
@@ -145,7 +145,7 @@ namespace Conversions
                 if ((SubBoxEnd != SblEnd))
                 {
                     // Create the new String of the current box to blank out
-                    String SblToWk = Convert.ToString(CellID + SubBoxEnd);
+                    String SblToWk = Convert.ToString(BlockID + SubBoxEnd);
                     TextBox BT = (TextBox)FindName("Block" + SblToWk);
                     // If it's not User Input (Focused on) then blank it out
                     if (!BT.IsKeyboardFocused & txtChng)
@@ -184,16 +184,15 @@ namespace Conversions
                         Box.FontWeight = FontWeights.Heavy;
 
                         // Gets the location and cell of the current box
-                        String CellID = BoxName.Substring(5, 1);
-                        // CellID holds the group letter and SblEnd the cell digit. CalculateConv
-                        // takes them in that order, under the names BlockID and CellID.
+                        String BlockID = BoxName.Substring(5, 1);
+                        // BlockID holds the group letter and SblEnd the cell digit.
                         String SblEnd = BoxName.Substring(6, 1);
 
                         // Converts the text of the current box to a number
                         CValue = Convert.ToDouble(BoxText);
 
                         // Check for a negative number and puts up a messagebox to tell the user
-                        if (CValue < 0 & !(CellID == "D" & (SblEnd == "1" | SblEnd == "3")))
+                        if (CValue < 0 & !(BlockID == "D" & (SblEnd == "1" | SblEnd == "3")))
                         {
                             // Celsius and Fahrenheit may go below zero; every other box,
                             // kelvin and Rankine included, rejects a negative number.
@@ -218,7 +217,7 @@ namespace Conversions
                             SigDig = SigDig - 1;
                         }
 
-                        CalculateConv(CellID, SblEnd, CValue, SigDig);
+                        CalculateConv(BlockID, SblEnd, CValue, SigDig);
                     }
                 }
                 catch (Exception)
