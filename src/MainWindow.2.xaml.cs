@@ -142,11 +142,10 @@ namespace Conversions
             {
                 String SubBoxEnd = Convert.ToString(Z);
                 // Makes sure the current box isn't the one being blanked out
-                if ((SubBoxEnd != SblEnd))
+                if (SubBoxEnd != SblEnd)
                 {
-                    // Create the new String of the current box to blank out
-                    String SblToWk = Convert.ToString(BlockID + SubBoxEnd);
-                    TextBox BT = (TextBox)FindName("Block" + SblToWk);
+                    // Finds the box to blank out
+                    TextBox BT = (TextBox)FindName("Block" + BlockID + SubBoxEnd);
                     // If it's not User Input (Focused on) then blank it out
                     if (!BT.IsKeyboardFocused & txtChng)
                     {
@@ -172,8 +171,8 @@ namespace Conversions
             String BoxName = Box.Name;
             String BoxText = Box.Text;
 
-            // Makes sure that the key pressed was the Enter Key, there might be two Enter keys
-            if (e.Key == Key.Return | e.Key == Key.Return)
+            // Makes sure that the key pressed was the Enter Key; both Enter keys report Key.Return
+            if (e.Key == Key.Return)
             {
                 try
                 {
@@ -199,10 +198,9 @@ namespace Conversions
                             MessageBox.Show("Negative number entered, only Positive numbers allowed",
                                             "Number Input ERROR", MessageBoxButton.OK);
                             // Returns the textbox to blank for new input
-                            TextBox CurBox = (TextBox)FindName(BoxName);
                             // Clearing the box raises TextChanged, which also blanks the other
                             // non-focused boxes in the group.
-                            CurBox.Text = "";
+                            Box.Text = "";
                             return;
                         }
 
@@ -226,8 +224,7 @@ namespace Conversions
                     MessageBox.Show("Non-number entered, only numbers allowed", "Number Input ERROR", MessageBoxButton.OK);
 
                     // Returns the textbox to blank for new input
-                    TextBox CurBox = (TextBox)FindName(BoxName);
-                    CurBox.Text = "";
+                    Box.Text = "";
                 }
             }
         }
@@ -311,8 +308,7 @@ namespace Conversions
                     // Loops through the Number of Cells available and converts to everything else except the starting value
                     for (int X = 0; X < ConvFctr.Length; X++)
                     {
-                        int Z = X + 1;
-                        String SblEnd = Convert.ToString(Z);
+                        String SblEnd = Convert.ToString(X + 1);
                         // Skips the box the user typed in, so the input text is left as entered.
                         if (SblEnd != CellID)
                         {
@@ -335,8 +331,7 @@ namespace Conversions
                     // Loops through the Number of Cells available and converts to everything else except the starting value
                     for (int X = 0; X < ConvFctr.Length; X++)
                     {
-                        int Z = X + 1;
-                        String SblEnd = Convert.ToString(Z);
+                        String SblEnd = Convert.ToString(X + 1);
                         if (SblEnd != CellID)
                         {
                             ConvDbl = C_Int / ConvFctr[X];
@@ -355,8 +350,7 @@ namespace Conversions
                     // Loops through the Number of Cells available and converts to everything else except the starting value
                     for (int X = 0; X < ConvFctr.Length; X++)
                     {
-                        int Z = X + 1;
-                        String SblEnd = Convert.ToString(Z);
+                        String SblEnd = Convert.ToString(X + 1);
                         if (SblEnd != CellID)
                         {
                             ConvDbl = C_Int / ConvFctr[X];
@@ -443,8 +437,7 @@ namespace Conversions
                     // Loops through the Number of Cells available and converts to everything else except the starting value
                     for (int X = 0; X < ConvFctr.Length; X++)
                     {
-                        int Z = X + 1;
-                        String SblEnd = Convert.ToString(Z);
+                        String SblEnd = Convert.ToString(X + 1);
                         if (SblEnd != CellID)
                         {
                             // The loop only reaches E1–E4, so E5 is always written separately
@@ -483,8 +476,7 @@ namespace Conversions
                     // Loops through the Number of Cells available and converts to everything else except the starting value
                     for (int X = 0; X < ConvFctr.Length; X++)
                     {
-                        int Z = X + 1;
-                        String SblEnd = Convert.ToString(Z);
+                        String SblEnd = Convert.ToString(X + 1);
                         if (SblEnd != CellID)
                         {
                             ConvDbl = C_Int / ConvFctr[X];
@@ -504,8 +496,7 @@ namespace Conversions
                     // Loops through the Number of Cells available and converts to everything else except the starting value
                     for (int X = 0; X < ConvFctr.Length; X++)
                     {
-                        int Z = X + 1;
-                        String SblEnd = Convert.ToString(Z);
+                        String SblEnd = Convert.ToString(X + 1);
                         if (SblEnd != CellID)
                         {
                             ConvDbl = C_Int / ConvFctr[X];
@@ -525,8 +516,7 @@ namespace Conversions
                     // Loops through the Number of Cells available and converts to everything else except the starting value
                     for (int X = 0; X < ConvFctr.Length; X++)
                     {
-                        int Z = X + 1;
-                        String SblEnd = Convert.ToString(Z);
+                        String SblEnd = Convert.ToString(X + 1);
                         if (SblEnd != CellID)
                         {
                             ConvDbl = C_Int / ConvFctr[X];
@@ -545,8 +535,7 @@ namespace Conversions
                     // Loops through the Number of Cells available and converts to everything else except the starting value
                     for (int X = 0; X < ConvFctr.Length; X++)
                     {
-                        int Z = X + 1;
-                        String SblEnd = Convert.ToString(Z);
+                        String SblEnd = Convert.ToString(X + 1);
                         if (SblEnd != CellID)
                         {
                             ConvDbl = C_Int / ConvFctr[X];
@@ -567,8 +556,7 @@ namespace Conversions
                     // Loops through the Number of Cells available and converts to everything else except the starting value
                     for (int X = 0; X < ConvFctr.Length; X++)
                     {
-                        int Z = X + 1;
-                        String SblEnd = Convert.ToString(Z);
+                        String SblEnd = Convert.ToString(X + 1);
                         if (SblEnd != CellID)
                         {
                             ConvDbl = C_Int / ConvFctr[X];
@@ -587,8 +575,7 @@ namespace Conversions
                     // Loops through the Number of Cells available and converts to everything else except the starting value
                     for (int X = 0; X < ConvFctr.Length; X++)
                     {
-                        int Z = X + 1;
-                        String SblEnd = Convert.ToString(Z);
+                        String SblEnd = Convert.ToString(X + 1);
                         if (SblEnd != CellID)
                         {
                             ConvDbl = C_Int / ConvFctr[X];
@@ -607,8 +594,7 @@ namespace Conversions
                     // Loops through the Number of Cells available and converts to everything else except the starting value
                     for (int X = 0; X < ConvFctr.Length; X++)
                     {
-                        int Z = X + 1;
-                        String SblEnd = Convert.ToString(Z);
+                        String SblEnd = Convert.ToString(X + 1);
                         if (SblEnd != CellID)
                         {
                             ConvDbl = C_Int / ConvFctr[X];
@@ -627,8 +613,7 @@ namespace Conversions
                     // Loops through the Number of Cells available and converts to everything else except the starting value
                     for (int X = 0; X < ConvFctr.Length; X++)
                     {
-                        int Z = X + 1;
-                        String SblEnd = Convert.ToString(Z);
+                        String SblEnd = Convert.ToString(X + 1);
                         if (SblEnd != CellID)
                         {
                             ConvDbl = C_Int / ConvFctr[X];
@@ -647,8 +632,7 @@ namespace Conversions
                     // Loops through the Number of Cells available and converts to everything else except the starting value
                     for (int X = 0; X < ConvFctr.Length; X++)
                     {
-                        int Z = X + 1;
-                        String SblEnd = Convert.ToString(Z);
+                        String SblEnd = Convert.ToString(X + 1);
                         if (SblEnd != CellID)
                         {
                             ConvDbl = C_Int / ConvFctr[X];
@@ -669,8 +653,7 @@ namespace Conversions
                     // Loops through the Number of Cells available and converts to everything else except the starting value
                     for (int X = 0; X < ConvFctr.Length; X++)
                     {
-                        int Z = X + 1;
-                        String SblEnd = Convert.ToString(Z);
+                        String SblEnd = Convert.ToString(X + 1);
                         if (SblEnd != CellID)
                         {
                             ConvDbl = C_Int / ConvFctr[X];
@@ -690,8 +673,7 @@ namespace Conversions
                     // Loops through the Number of Cells available and converts to everything else except the starting value
                     for (int X = 0; X < ConvFctr.Length; X++)
                     {
-                        int Z = X + 1;
-                        String SblEnd = Convert.ToString(Z);
+                        String SblEnd = Convert.ToString(X + 1);
                         if (SblEnd != CellID)
                         {
                             ConvDbl = C_Int / ConvFctr[X];
